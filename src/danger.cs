@@ -12,8 +12,8 @@ public class danger : MonoBehaviour
     // Start is called before the first frame update
     void Start()
         {
-        // The spawned copy stays visible; the coroutine toggles the original prefab reference.
-        Instantiate(sign,transform.position,Quaternion.identity);
+        // Keeps the spawned copy, so the coroutine blinks the sign that is on screen.
+        sign = Instantiate(sign,transform.position,Quaternion.identity);
         pinh = GameObject.Find("pin_holder").GetComponent<pin_holder>();
         StartCoroutine(red());
         }
