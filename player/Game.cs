@@ -107,7 +107,7 @@ public class Game
             Build(index);
         }
         var scripts = GameObject.live.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-        foreach (var script in scripts.Where(s => !s.started).ToList())
+        foreach (var script in scripts.Where(s => !s.started))
         {
             script.started = true;
             Call(script, "Start");
@@ -116,11 +116,12 @@ public class Game
             Call(script, "Update");
         MonoBehaviour.coroutines.RemoveAll(c => !GameObject.live.Contains(c.owner.gameObject));
         foreach (var c in MonoBehaviour.coroutines.Where(c => MonoBehaviour.time >= c.wake - 1e-6).ToList())
-            Guard(() =>
-            {
-                if (!c.Next())
-                    MonoBehaviour.coroutines.Remove(c);
-            }, () => MonoBehaviour.coroutines.Remove(c));
+        {
+            var more = false;
+            Guard(() => more = c.Next());
+            if (!more)
+                MonoBehaviour.coroutines.Remove(c);
+        }
     }
 
     static void Call(MonoBehaviour script, string method)
@@ -132,7 +133,7 @@ public class Game
     /// <summary>
     /// Writes an exception to standard error and goes on, as Unity logs it.
     /// </summary>
-    static void Guard(Action action, Action failed = null)
+    static void Guard(Action action)
     {
         try
         {
@@ -141,7 +142,6 @@ public class Game
         catch (Exception e)
         {
             Console.Error.WriteLine((e as TargetInvocationException)?.InnerException ?? e);
-            failed?.Invoke();
         }
     }
 
