@@ -47,60 +47,80 @@ public class pchange : MonoBehaviour
     }
     public void n1()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 1;
         dt++;
     }
     public void n2()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 2;
         dt++;
     }
     public void n3()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 3;
         audiobaby();
         dt++;
     }
     public void n4()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 4;
         audiobaby();
         dt++;
     }
     public void n5()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 5;
         audiobaby();
         dt++;
     }
     public void n6()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 6;
         audiobaby();
         dt++;
     }
     public void n7()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 7;
         audiobaby();
         dt++;
     }
     public void n8()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 8;
         audiobaby();
         dt++;
     }
     public void n9()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 9;
         audiobaby();
         dt++;
     }
     public void n0()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 0;
         audiobaby();
         dt++;

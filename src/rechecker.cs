@@ -49,65 +49,84 @@ public class rechecker : MonoBehaviour
         }
     }
     /// <summary>
-    /// Each digit writes at index dt and advances it; a fifth press would index past a four-slot
-    /// array.
+    /// Each digit writes at index dt and advances it; a fifth press is ignored.
     /// </summary>
     public void n1()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 1;
         audiobaby();
         dt++;
     }
     public void n2()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 2;
         audiobaby();
         dt++;
     }
     public void n3()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 3;
         audiobaby();
         dt++;
     }
     public void n4()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 4;
         audiobaby();
         dt++;
     }
     public void n5()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 5;
         audiobaby();
         dt++;
     }
     public void n6()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 6;
         audiobaby();
         dt++;
     }
     public void n7()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 7;
         audiobaby();
         dt++;
     }
     public void n8()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 8;
         audiobaby();
         dt++;
     }
     public void n9()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 9;
         audiobaby();
         dt++;
     }
     public void n0()
     {
+        if (dt == 4)
+            return;
         pin[dt] = 0;
         audiobaby();
         dt++;

@@ -55,60 +55,80 @@ public class security : MonoBehaviour
         }
     public void n1()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 1;
         dt++;
     }
     public void n2()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 2;
         dt++;
     }
     public void n3()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 3;
         dt++;
     }
     public void n4()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 4;
         dt++;
     }
     public void n5()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 5;
         dt++;
     }
     public void n6()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 6;
         dt++;
     }
     public void n7()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 7;
         dt++;
     }
     public void n8()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 8;
         dt++;
     }
     public void n9()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 9;
         dt++;
     }
     public void n0()
     {
+        if (dt == 4)
+            return;
         audiobaby();
         pin[dt] = 0;
         dt++;

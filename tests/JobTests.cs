@@ -16,10 +16,12 @@ public class JobTests : IDisposable
     const string miss = "n1 n1 n1 n1 right";
     static readonly string[] pinKeys = { "p1", "p2", "p3", "p4" };
     readonly string prefs = Path.GetTempFileName();
+    readonly StringWriter errors = new StringWriter();
     Game game;
 
     public JobTests()
     {
+        Console.SetError(errors);
         game = new Game(prefs);
     }
 
@@ -202,6 +204,11 @@ public class JobTests : IDisposable
         Assert.DoesNotContain("PIN CHANGED", partial);
         Assert.Contains("checker", partial);
         Assert.Equal(-1, PlayerPrefs.GetInt("p1", -1));
+
+        Restart();
+        Play("n0 n0 n0 n0 n5 right op5 n0 n0 n0 n0 checker n1 n2 n3 n4 n5 checker n6");
+        Assert.Equal(new[] { 1, 2, 3, 4 }, pinKeys.Select(key => PlayerPrefs.GetInt(key, -1)));
+        Assert.Empty(errors.ToString());
     }
 
     [Fact]
