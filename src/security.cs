@@ -11,7 +11,7 @@ public class security : MonoBehaviour
     [SerializeField] int[] pw;
     [SerializeField] Text star;
     pin_holder pinh;
-    int attemps;
+    int attempts;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,7 +22,7 @@ public class security : MonoBehaviour
     void Update()
     {
         // The lockout check runs every frame, so the third miss loads scene 7 on the next frame.
-        if(attemps==3)
+        if(attempts==3)
             {
             SceneManager.LoadScene(7);
             }
@@ -141,7 +141,7 @@ public class security : MonoBehaviour
             if (pin[0] == pw[0] && pin[1] == pw[1] && pin[2] == pw[2] && pin[3] == pw[3])
                 {
                 pinh.menu();
-                  attemps = 0;
+                  attempts = 0;
                 // A correct PIN opens the main menu, scene 2.
                 SceneManager.LoadScene(2);
                 }
@@ -149,13 +149,13 @@ public class security : MonoBehaviour
                 {
                 // The wrong-PIN sound plays for the first two misses only; the third goes straight
                 // to lockout.
-                if(attemps<2)
+                if(attempts<2)
                     {
                     pinh.incorrect();
                     }
                 // Clears the count so the next four digits overwrite the old entry.
                 dt = 0;
-                attemps++;
+                attempts++;
                 }
           }
         }
