@@ -49,7 +49,7 @@ public class pchange : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 1;
         dt++;
     }
@@ -57,7 +57,7 @@ public class pchange : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 2;
         dt++;
     }
@@ -66,7 +66,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 3;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n4()
@@ -74,7 +74,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 4;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n5()
@@ -82,7 +82,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 5;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n6()
@@ -90,7 +90,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 6;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n7()
@@ -98,7 +98,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 7;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n8()
@@ -106,7 +106,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 8;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n9()
@@ -114,7 +114,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 9;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n0()
@@ -122,7 +122,7 @@ public class pchange : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 0;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     /// <summary>
@@ -160,7 +160,7 @@ public class pchange : MonoBehaviour
         pinh.adti();
         SceneManager.LoadScene(2);
         }
-    void audiobaby()
+    void buttonSound()
         {
         pinh.pressed();
         }

@@ -56,7 +56,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 1;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n2()
@@ -64,7 +64,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 2;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n3()
@@ -72,7 +72,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 3;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n4()
@@ -80,7 +80,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 4;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n5()
@@ -88,7 +88,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 5;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n6()
@@ -96,7 +96,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 6;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n7()
@@ -104,7 +104,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 7;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n8()
@@ -112,7 +112,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 8;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n9()
@@ -120,7 +120,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 9;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     public void n0()
@@ -128,7 +128,7 @@ public class rechecker : MonoBehaviour
         if (dt == 4)
             return;
         pin[dt] = 0;
-        audiobaby();
+        buttonSound();
         dt++;
     }
     /// <summary>
@@ -153,7 +153,7 @@ public class rechecker : MonoBehaviour
         pinh.adti();
         SceneManager.LoadScene(2);
         }
-    void audiobaby()
+    void buttonSound()
         {
         pinh.pressed();
         }

@@ -49,7 +49,7 @@ public class security : MonoBehaviour
             star.text = "*  *  *  *";
         }
     }
-    void audiobaby() 
+    void buttonSound() 
         {
         pinh.pressed();
         }
@@ -57,7 +57,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 1;
         dt++;
     }
@@ -65,7 +65,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 2;
         dt++;
     }
@@ -73,7 +73,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 3;
         dt++;
     }
@@ -81,7 +81,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 4;
         dt++;
     }
@@ -89,7 +89,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 5;
         dt++;
     }
@@ -97,7 +97,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 6;
         dt++;
     }
@@ -105,7 +105,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 7;
         dt++;
     }
@@ -113,7 +113,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 8;
         dt++;
     }
@@ -121,7 +121,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 9;
         dt++;
     }
@@ -129,7 +129,7 @@ public class security : MonoBehaviour
     {
         if (dt == 4)
             return;
-        audiobaby();
+        buttonSound();
         pin[dt] = 0;
         dt++;
     }
