@@ -33,38 +33,38 @@ public class button_spt : MonoBehaviour
     /// <summary>
     /// Each menu option plays the menu sound before changing scene or quitting.
     /// </summary>
-    void menupo()
+    void menuSound()
         {
         pinh.menu();
         }
     public void op1()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(3);
     }
     public void op2()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(4);
     }
     public void op6()
     {
-        menupo();
+        menuSound();
         Application.Quit();
     }
     public void op3()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(5);
     }
     public void op4()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(6);
     }
     public void op5()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(8);
     }
     public float balance()

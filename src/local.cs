@@ -14,39 +14,39 @@ public class local : MonoBehaviour
         {
         
         }
-    void menupo()
+    void menuSound()
         {
         pinh.menu();
         }
     public void op1()
     {
-        menupo();
+        menuSound();
         // Scenes: 3 balance, 4 deposit, 5 withdraw, 6 credits, 8 PIN change; op6 quits.
         SceneManager.LoadScene(3);
     }
     public void op2()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(4);
     }
     public void op6()
     {
-        menupo();
+        menuSound();
         Application.Quit();
     }
     public void op3()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(5);
     }
     public void op4()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(6);
     }
     public void op5()
     {
-        menupo();
+        menuSound();
         SceneManager.LoadScene(8);
     }
 }
