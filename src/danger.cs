@@ -42,7 +42,7 @@ public class danger : MonoBehaviour
     public void reseting()
         {
         // Resetting sets and saves the PIN to 0000 before scene 10 loads.
-        pinh.pinholdz(0,0,0,0);
+        pinh.setpin(0,0,0,0);
         SceneManager.LoadScene(10);
         }
 }

@@ -49,7 +49,7 @@ public class pin_holder : MonoBehaviour
     /// <summary>
     /// Sets and immediately saves a new PIN.
     /// </summary>
-    public void pinholdz(int a,int b,int c,int d)
+    public void setpin(int a,int b,int c,int d)
         {
         pinz[0] = a;
         pinz[1] = b;

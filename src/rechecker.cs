@@ -139,7 +139,7 @@ public class rechecker : MonoBehaviour
         if(dt==4)
             {
             // Saved to PlayerPrefs at once, so the new PIN survives a restart.
-            pinh.pinholdz(pin[0],pin[1],pin[2],pin[3]);
+            pinh.setpin(pin[0],pin[1],pin[2],pin[3]);
             kk.color = Color.green;
             kk.text = "PIN CHANGED SUCCESSFULLY";
             // Swaps the confirm button for the return button so the PIN is saved only once.
