@@ -14,7 +14,7 @@ public class deposit : MonoBehaviour
     /// <summary>
     /// Once true, note buttons are ignored and the screen shows the confirmed amount.
     /// </summary>
-    bool depod;
+    bool deposited;
     // Start is called before the first frame update
     void Start()
     {
@@ -25,12 +25,12 @@ public class deposit : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(!depod)
+        if(!deposited)
             {
             depo.color = Color.cyan;
             depo.text = "Amount to be deposited = $" + depositam; 
             }
-        if(depod)
+        if(deposited)
             {
             depo.color = Color.green;
             depo.text = "$"+depositam+" deposited.";
@@ -39,28 +39,28 @@ public class deposit : MonoBehaviour
     public void d50()
         {
         // Blocks adding notes after the deposit is confirmed.
-        if(depod==true)
+        if(deposited==true)
             return;
         pinh.adti();
         depositam += 50f;
         }
     public void d100()
         {
-        if (depod == true)
+        if (deposited == true)
             return;
         pinh.adti();
         depositam += 100f;
         }
     public void d500()
         {
-        if (depod == true)
+        if (deposited == true)
             return;
         pinh.adti();
         depositam += 500f;
         }
     public void checkmark()
         {
-        if(depod==false)
+        if(deposited==false)
             {
             // A zero deposit is ignored, leaving the confirm button usable.
             if(depositam!=0f)
@@ -68,7 +68,7 @@ public class deposit : MonoBehaviour
                 pinh.paisa();
                 // Balance changes here; button_spt saves it on its next Update.
                 bts.received_dep(depositam);
-                depod = true;
+                deposited = true;
                 // Hides the confirm button so the deposit cannot be applied twice.
                 ok.gameObject.SetActive(false);
                 }
