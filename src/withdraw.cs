@@ -15,7 +15,7 @@ public class withdraw : MonoBehaviour
     /// <summary>
     /// 0 choosing, 1 withdrawn, 2 insufficient balance; only 0 accepts confirmation.
     /// </summary>
-    int withod = 0;
+    int state = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -26,17 +26,17 @@ public class withdraw : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(withod==0)
+        if(state==0)
         {
             withdraw_text.color = Color.cyan;
             withdraw_text.text = "Amount to be withdrawn = $" + witham;
         }
-        if (withod == 1)
+        if (state == 1)
         {
             withdraw_text.color = Color.green;
             withdraw_text.text = "$"+witham+" withdrawn\nPlease collect the cash.";
         }
-        if (withod == 2)
+        if (state == 2)
         {
             withdraw_text.color = Color.red;
             withdraw_text.text = "Insufficient Balance.";
@@ -46,28 +46,28 @@ public class withdraw : MonoBehaviour
     public void d50()
     {
         // Notes are still accepted in state 2, but confirm no longer is.
-        if (withod == 1)
+        if (state == 1)
             return;
         pinh.adti();
         witham += 50f;
     }
     public void d100()
     {
-        if (withod == 1)
+        if (state == 1)
             return;
         pinh.adti();
         witham += 100f;
     }
     public void d500()
     {
-        if (withod == 1)
+        if (state == 1)
             return;
         pinh.adti();
         witham += 500f;
     }
     public void checkmark()
     {
-        if (withod == 0)
+        if (state == 0)
         {
             // A zero amount is ignored, leaving the confirm button usable.
             if (witham != 0f)
@@ -78,7 +78,7 @@ public class withdraw : MonoBehaviour
                 if (witham > amc)
                 {
                     pinh.incorrect();
-                    withod = 2;
+                    state = 2;
                     rg.gameObject.SetActive(false);
                 }
                 else if (witham <= amc)
@@ -87,7 +87,7 @@ public class withdraw : MonoBehaviour
                     bts.withdrawn(witham);
                     // Hides the confirm button so the withdrawal cannot be applied twice.
                     rg.gameObject.SetActive(false);
-                    withod = 1;
+                    state = 1;
                 }
             }
         }
