@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 public class bolos : MonoBehaviour
     {
     AudioSource aud;
-    int i;
+    int paused;
     void Start()
     {
         aud = GetComponent<AudioSource>();
@@ -25,13 +25,13 @@ public class bolos : MonoBehaviour
             aud.Pause();
             // Remembers that music was paused, so it resumes once when scene 7 is left rather than
             // every frame.
-            i = 1;
+            paused = 1;
             }
-        if(i==1)
+        if(paused==1)
             {
             if (SceneManager.GetActiveScene().buildIndex !=7)
             {
-                i = 0;
+                paused = 0;
                 aud.Play();
             }
         }
